@@ -172,9 +172,9 @@ namespace RestorePrjData
                         int start = 0, index = sTableName.IndexOf('.');
                         while (index != -1)
                         {
-                            // Rebuilt from the whole name on every pass, so only the last dot ends
-                            // up quoted when the name has more than one.
-                            sNewTableName = sTableName.Substring(start, index - start);
+                            // Keeps what is quoted so far and cuts off the unquoted rest, so
+                            // every dot ends up quoted when the name has more than one.
+                            sNewTableName = sNewTableName.Substring(0, sNewTableName.Length - sTableName.Length + index);
                             sNewTableName += sSuffix;
                             sNewTableName += ".";
                             sNewTableName += sPrefix;
