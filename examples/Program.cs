@@ -8,6 +8,7 @@ namespace Examples
     {
         static readonly Dictionary<string, Action> examples = new Dictionary<string, Action>
         {
+            { "002_DevExpressWebASPxTreeList", WebTreeListExample.Run },
             { "005_DevExpressXpo", XpoExample.Run },
             { "007_DevExpressXtraChartsNative", XtraChartsNativeExample.Run },
         };
