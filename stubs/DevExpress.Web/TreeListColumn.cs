@@ -56,10 +56,10 @@ namespace DevExpress.Web.ASPxTreeList {
 		}
 		public TreeListCommandColumnCustomButton Add(string id, string text) {
 			TreeListCommandColumnCustomButton button = new TreeListCommandColumnCustomButton(column, id);
-			button.Text = text;
 			Add(button);
 			if(isTrackingViewState)
 				((IStateManager)button).TrackViewState();
+			button.Text = text;
 			return button;
 		}
 		bool IStateManager.IsTrackingViewState { get { return isTrackingViewState; } }
