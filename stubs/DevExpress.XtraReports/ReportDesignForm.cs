@@ -1,0 +1,69 @@
+// Stand-in for the report designer window: shows the report's bands and saves the layout to FileName or, through Save As, to another name.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraReports.UI;
+
+namespace DevExpress.XtraReports.UserDesigner
+{
+    public class ReportDesignForm : Form
+    {
+        XtraReport report;
+        readonly ListBox lstBands = new ListBox();
+        readonly Button btnSave = new Button(), btnSaveAs = new Button();
+
+        public ReportDesignForm()
+        {
+            Text = "Report designer";
+            MinimumSize = new Size(300, 200);
+            lstBands.Name = "lstBands";
+            lstBands.Dock = DockStyle.Fill;
+            FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 34 };
+            btnSave.Name = "btnSave";
+            btnSave.Text = "Save";
+            btnSave.Click += delegate { SaveLayout(FileName); };
+            btnSaveAs.Name = "btnSaveAs";
+            btnSaveAs.Text = "Save As...";
+            btnSaveAs.Click += delegate { SaveAs(); };
+            buttons.Controls.Add(btnSave);
+            buttons.Controls.Add(btnSaveAs);
+            Controls.Add(lstBands);
+            Controls.Add(buttons);
+        }
+
+        public string FileName { get; set; }
+
+        public void OpenReport(string fileName)
+        {
+            XtraReport loaded = new XtraReport();
+            loaded.LoadLayout(fileName);
+            OpenReport(loaded);
+            FileName = fileName;
+        }
+
+        public void OpenReport(XtraReport report)
+        {
+            this.report = report;
+            lstBands.Items.Clear();
+            foreach (Band band in report.Bands)
+                lstBands.Items.Add(band.GetType().Name + " (Height " + band.Height + ")");
+        }
+
+        void SaveLayout(string fileName)
+        {
+            report.SaveLayout(fileName);
+            FileName = fileName;
+        }
+
+        void SaveAs()
+        {
+            using (SaveFileDialog dialog = new SaveFileDialog())
+            {
+                dialog.Filter = "Report layouts (*.repx)|*.repx";
+                dialog.FileName = FileName;
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                    SaveLayout(dialog.FileName);
+            }
+        }
+    }
+}

@@ -1,0 +1,110 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Xunit;
+using static Tests.WinFormsDriver;
+
+namespace Tests.ReportViewer
+{
+    [Collection("WinForms")]
+    public class ReportViewerTests
+    {
+        // Runs ReportViewerNET's Main as a new start of the program: its static settings begin afresh.
+        static void Run(params string[] args)
+        {
+            Type program = typeof(global::ReportViewerNET.Form1).Assembly.GetType("ReportViewerNET.Program");
+            program.TypeInitializer.Invoke(null, null);
+            program.Assembly.EntryPoint.Invoke(null, new object[] { args });
+        }
+
+        static string Report(string name)
+        {
+            return Path.Combine(OdbcTestDb.Dir, name + ".repx");
+        }
+
+        static string Day(int days, int hour)
+        {
+            return DateTime.Today.AddDays(days).AddHours(hour).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+        }
+
+        [Fact]
+        public void CsvExportWritesQueryRowsInUnicodeWithListSeparator()
+        {
+            OdbcTestDb.Execute("CREATE TABLE Rep1 (name TEXT, amount INTEGER)");
+            OdbcTestDb.Execute("INSERT INTO Rep1 VALUES ('pump', 3), ('valve', 5)");
+
+            Run("-e5", "-c" + OdbcTestDb.Dsn, "-qSELECT name, amount FROM Rep1 ORDER BY name", Report("rep1"));
+
+            byte[] bytes = File.ReadAllBytes(Path.Combine(OdbcTestDb.Dir, "rep1.csv"));
+            Assert.Equal(new byte[] { 0xFF, 0xFE }, bytes.Take(2));
+            string sep = CultureInfo.CurrentCulture.TextInfo.ListSeparator;
+            Assert.Equal(new[] { "name" + sep + "amount", "pump" + sep + "3", "valve" + sep + "5" },
+                Encoding.Unicode.GetString(bytes, 2, bytes.Length - 2).Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
+        }
+
+        [Fact]
+        public void DailyPresetKeepsOnlyTodaysRows()
+        {
+            OdbcTestDb.Execute("CREATE TABLE Rep2 (name TEXT, stamp TEXT)");
+            OdbcTestDb.Execute("INSERT INTO Rep2 VALUES ('yesterday', '" + Day(-1, 12) + "'), ('today', '" + Day(0, 12) + "'), ('tomorrow', '" + Day(1, 12) + "')");
+
+            Run("-i1", "-mRep2", "-lstamp", "-e4", "-c" + OdbcTestDb.Dsn, Report("rep2"));
+
+            string[] lines = File.ReadAllLines(Path.Combine(OdbcTestDb.Dir, "rep2.txt"));
+            Assert.Equal(new[] { "name\tstamp", "today\t" + Day(0, 12) }, lines);
+        }
+
+        [Fact]
+        public void AskedRangeIsAndedIntoGivenWhereAndCancelOpensNothing()
+        {
+            OdbcTestDb.Execute("CREATE TABLE Rep3 (name TEXT, stamp TEXT, kind INTEGER)");
+            OdbcTestDb.Execute("INSERT INTO Rep3 VALUES ('old', '" + Day(-10, 1) + "', 1), ('in range', '" + Day(-3, 1) + "', 1), ('other kind', '" + Day(-3, 2) + "', 2)");
+            string[] args = { "-h", "-mRep3", "-lstamp", "-e4", "-c" + OdbcTestDb.Dsn, "-qSELECT name FROM Rep3 WHERE kind = 1", Report("rep3") };
+
+            WithDialogs(() => Run(args), dialog =>
+            {
+                Find<DateTimePicker>(dialog, "dtpFirst").Value = DateTime.Today.AddDays(-5);
+                Find<DateTimePicker>(dialog, "dtpSecond").Value = DateTime.Today;
+                Click(dialog, "btnOK");
+            });
+            Assert.Equal(new[] { "name", "in range" }, File.ReadAllLines(Path.Combine(OdbcTestDb.Dir, "rep3.txt")));
+
+            File.Delete(Path.Combine(OdbcTestDb.Dir, "rep3.txt"));
+            WithDialogs(() => Run(args), dialog => Click(dialog, "btnCancel"));
+            Assert.False(File.Exists(Path.Combine(OdbcTestDb.Dir, "rep3.txt")));
+        }
+
+        [Fact]
+        public void LayoutWithOverlappingOptionsIsRewrittenAndExported()
+        {
+            OdbcTestDb.Execute("CREATE TABLE Rep4 (name TEXT)");
+            OdbcTestDb.Execute("INSERT INTO Rep4 VALUES ('a < b')");
+            File.WriteAllText(Report("rep4"), "<XtraReport>\n  <OverlappingOptions Mode=\"Shift\" />\n  <Bands>\n    <DetailBand Height=\"80\" />\n  </Bands>\n</XtraReport>\n");
+
+            Run("-e3", "-c" + OdbcTestDb.Dsn, "-qSELECT name FROM Rep4", Report("rep4"));
+
+            Assert.DoesNotContain("OverlappingOptions", File.ReadAllText(Report("rep4")));
+            Assert.Contains("<tr><td>a &lt; b</td></tr>", File.ReadAllText(Path.Combine(OdbcTestDb.Dir, "rep4.html")));
+        }
+
+        [Fact]
+        public void MissingReportOpensEmptyReportWithThreeBandsInDesigner()
+        {
+            string report = Report("new");
+
+            WithDialogs(() => Run("-f", "-c" + OdbcTestDb.Dsn, "-qSELECT 1", report), designer =>
+            {
+                Click(designer, "btnSave");
+                designer.Close();
+            });
+
+            XElement[] bands = XElement.Load(report).Element("Bands").Elements().ToArray();
+            Assert.Equal(new[] { "PageHeaderBand", "DetailBand", "PageFooterBand" }, bands.Select(b => b.Name.LocalName));
+            Assert.Equal(new[] { 30, 100, 30 }, bands.Select(b => (int)b.Attribute("Height")));
+        }
+    }
+}
