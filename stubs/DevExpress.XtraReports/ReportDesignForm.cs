@@ -15,7 +15,6 @@ namespace DevExpress.XtraReports.UserDesigner
         public ReportDesignForm()
         {
             Text = "Report designer";
-            MinimumSize = new Size(300, 200);
             lstBands.Name = "lstBands";
             lstBands.Dock = DockStyle.Fill;
             FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 34 };
@@ -32,6 +31,14 @@ namespace DevExpress.XtraReports.UserDesigner
         }
 
         public string FileName { get; set; }
+
+        // A host that gives no bounds (zero width or height) gets the window in its default size.
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            if (Width < 300 || Height < 200)
+                Size = new Size(640, 480);
+        }
 
         public void OpenReport(string fileName)
         {
