@@ -1,5 +1,4 @@
-// Stand-in for the other half of the WPF grid's GridViewBase: registers the dependency properties, property keys,
-// attached properties, routed events and serialization handlers that the first half reads.
+// Stand-in for the other half of the WPF grid's GridViewBase: the dependency properties, keys, routed events and handlers the first half reads.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows;

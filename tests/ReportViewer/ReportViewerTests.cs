@@ -92,6 +92,54 @@ namespace Tests.ReportViewer
         }
 
         [Fact]
+        public void PreviewShowsQueryRowsAndPrintWithoutPrinterDoesNotFail()
+        {
+            OdbcTestDb.Execute("CREATE TABLE Rep5 (name TEXT)");
+            OdbcTestDb.Execute("INSERT INTO Rep5 VALUES ('first'), ('second')");
+            int shownRows = -1;
+
+            WithDialogs(() => Run("-c" + OdbcTestDb.Dsn, "-qSELECT name FROM Rep5", Report("rep5")), preview =>
+            {
+                shownRows = preview.Controls.OfType<DataGridView>().Single().Rows.Count;
+                preview.Close();
+            });
+            Run("-p", "-c" + OdbcTestDb.Dsn, "-qSELECT name FROM Rep5", Report("rep5"));
+
+            Assert.Equal(2, shownRows);
+        }
+
+        [Fact]
+        public void OtherExportModesWriteBesideTheLayout()
+        {
+            OdbcTestDb.Execute("CREATE TABLE Rep6 (name TEXT)");
+            OdbcTestDb.Execute("INSERT INTO Rep6 VALUES ('row')");
+            string[] extensions = { "pdf", "xls", "mht", "rtf", "jpg" };
+            int[] modes = { 2, 6, 7, 8, 9 };
+
+            for (int i = 0; i < modes.Length; i++)
+                Run("-e" + modes[i], "-c" + OdbcTestDb.Dsn, "-qSELECT name FROM Rep6", Report("rep6"));
+
+            foreach (string extension in extensions.Take(4))
+                Assert.Equal(new[] { "name", "row" }, File.ReadAllLines(Path.Combine(OdbcTestDb.Dir, "rep6." + extension)));
+            Assert.Equal(new byte[] { 0xFF, 0xD8 }, File.ReadAllBytes(Path.Combine(OdbcTestDb.Dir, "rep6.jpg")).Take(2));
+        }
+
+        [Fact]
+        public void EditModeOpensTheLayoutOfTheFile()
+        {
+            File.WriteAllText(Report("edit"), "<XtraReport><Bands><DetailBand Height=\"80\" /></Bands></XtraReport>");
+            string[] shown = null;
+
+            WithDialogs(() => Run("-f", "-c" + OdbcTestDb.Dsn, "-qSELECT 1", Report("edit")), designer =>
+            {
+                shown = Find<ListBox>(designer, "lstBands").Items.Cast<string>().ToArray();
+                designer.Close();
+            });
+
+            Assert.Equal(new[] { "DetailBand (Height 80)" }, shown);
+        }
+
+        [Fact]
         public void MissingReportOpensEmptyReportWithThreeBandsInDesigner()
         {
             string report = Report("new");
