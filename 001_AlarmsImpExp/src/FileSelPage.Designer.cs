@@ -92,6 +92,7 @@ namespace AlarmsImpExp
             this.txtCSVFile2.Size = new System.Drawing.Size(526, 20);
             this.txtCSVFile2.TabIndex = 6;
             this.txtCSVFile2.Visible = false;
+            this.txtCSVFile2.TextChanged += new System.EventHandler(this.txtCSVFile_TextChanged);
             // 
             // btnCSVFile2
             // 

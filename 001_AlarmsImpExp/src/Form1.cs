@@ -43,7 +43,31 @@ namespace AlarmsImpExp
             Pages.Add(m_StartPage);
             Pages.Add(m_FileSelPage);
             Pages.Add(m_VarSelPage);
-            m_StartPage.VisibleChanged += delegate { m_FileSelPage.m_bExport = m_VarSelPage.m_bExport = m_StartPage.Export; };
+            m_StartPage.VisibleChanged += delegate
+            {
+                if (!m_StartPage.Visible && m_FileSelPage.Created && m_FileSelPage.m_bExport != m_StartPage.Export)
+                    RenewPages();
+                m_FileSelPage.m_bExport = m_VarSelPage.m_bExport = m_StartPage.Export;
+            };
+        }
+
+        /// <summary>
+        /// The file and alarm pages fill their labels, paths and list on Load from the mode they
+        /// had then, so a change of mode takes fresh pages, given the remembered paths of both modes.
+        /// </summary>
+        void RenewPages()
+        {
+            Control panel = m_FileSelPage.Parent;
+            m_FileSelPage.Dispose();
+            m_VarSelPage.Dispose();
+            Pages[1] = m_FileSelPage = new FileSelPage { m_strExpAlarmFile = m_strExpAlarmFile, m_strExpCSVFile = m_strExpCSVFile,
+                m_strImpAlarmFile = m_strImpAlarmFile, m_strImpCSVFile = m_strImpCSVFile, m_strImpCSVFile2 = m_strImpCSVFile2 };
+            Pages[2] = m_VarSelPage = new VarSelPage();
+            foreach (WizardPage page in new WizardPage[] { m_FileSelPage, m_VarSelPage })
+            {
+                page.Dock = DockStyle.Fill;
+                panel.Controls.Add(page);
+            }
         }
 
         /// <summary>

@@ -32,9 +32,10 @@ namespace Tests.AlarmsImpExp
                 Find<ComboBox>(wizard, "cmbSeparator").Text = ";";
                 Find<CheckBox>(wizard, "chkStdSeparator").Checked = false;
                 Click(wizard, "nextButton");
-                Find<TextBox>(wizard, "txtCSVFile2").Text = csvFile2;
                 Find<TextBox>(wizard, "txtAlarmFile").Text = alarmFile;
                 Find<TextBox>(wizard, "txtCSVFile").Text = csvFile;
+                Find<TextBox>(wizard, "txtCSVFile2").Text = csvFile2;
+                Assert.True(Find<Button>(wizard, "nextButton").Enabled);
                 Click(wizard, "nextButton");
                 ListBox alarms = Find<ListBox>(wizard, "lstBoxAlarms");
                 alarms.Focus();
@@ -75,6 +76,28 @@ namespace Tests.AlarmsImpExp
             Assert.StartsWith("Alarm name;", thresholds[0]);
             Assert.Contains("\"Too hot; stop\"", thresholds[1]);
             Assert.StartsWith("Al2;", thresholds[3]);
+        }
+
+        [Fact]
+        public void ChangingTheModeShowsTheFilePageOfTheNewMode()
+        {
+            string alarmFile = Path.Combine(Dir, "mode.xml");
+            File.WriteAllText(alarmFile, AlarmXml);
+            using (Form1 wizard = new Form1())
+            {
+                wizard.Show();
+                Application.DoEvents();
+                Click(wizard, "nextButton");
+                Find<TextBox>(wizard, "txtAlarmFile").Text = alarmFile;
+                Find<TextBox>(wizard, "txtCSVFile").Text = Path.Combine(Dir, "mode.csv");
+                Click(wizard, "backButton");
+                Find<RadioButton>(wizard, "rbImport").Checked = true;
+                Click(wizard, "nextButton");
+
+                Assert.Equal(global::AlarmsImpExp.Properties.Resources.strImpLabelAlarmFile, Find<Label>(wizard, "lblAlarmFile").Text);
+                Assert.Equal("", Find<TextBox>(wizard, "txtAlarmFile").Text);
+                Assert.True(Find<TextBox>(wizard, "txtCSVFile2").Visible);
+            }
         }
 
         [Fact]
