@@ -28,12 +28,16 @@ namespace Tests
             return path;
         }
 
-        public static void Execute(string sql)
+        // The values go in as ODBC parameters, one for each "?" of the statement.
+        public static void Execute(string sql, params object[] values)
         {
             using (OdbcConnection oc = new OdbcConnection("DSN=" + Dsn))
             {
                 oc.Open();
-                new OdbcCommand(sql, oc).ExecuteNonQuery();
+                OdbcCommand command = new OdbcCommand(sql, oc);
+                foreach (object value in values)
+                    command.Parameters.AddWithValue("?", value);
+                command.ExecuteNonQuery();
             }
         }
 

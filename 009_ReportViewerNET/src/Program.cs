@@ -212,7 +212,7 @@ namespace ReportViewerNET {
                     // The search runs on a lowercased copy, and the positions found are used to
                     // cut the original query. Only the first occurrence of each keyword counts.
                     // The order of the checks below sets the priority: WHERE, then HAVING, then
-                    // ORDER BY, then GROUP BY.
+                    // GROUP BY, then ORDER BY, as a WHERE must come before both.
                     int nWherePos = szQuery.ToLower().IndexOf(" where ");
                     int nOrderPos = szQuery.ToLower().IndexOf(" order by ");
                     int nGroupPos = szQuery.ToLower().IndexOf(" group by ");
@@ -228,14 +228,14 @@ namespace ReportViewerNET {
                         // This uses the same splice as the WHERE case, but with an offset of 8/7
                         // for " having ".
                         szQuery = szQuery.Substring(0, nHavePos + 8) + szAddQuery + szQuery.Substring(nHavePos + 7);
+                    } else if (nGroupPos != -1) {
+                        szAddQuery = string.Format(" WHERE {0} < {1} AND {2} > {3}", szBusList, szDateEnd, szBusList, szDateBegin);
+                        szQuery = szQuery.Substring(0, nGroupPos) + szAddQuery + szQuery.Substring(nGroupPos);
                     } else if (nOrderPos != -1) {
                         szAddQuery = string.Format(" WHERE {0} < {1} AND {2} > {3}", szBusList, szDateEnd, szBusList, szDateBegin);
                         // A new WHERE is inserted just before " order by", so the filter comes
                         // ahead of the ordering clause.
                         szQuery = szQuery.Substring(0, nOrderPos) + szAddQuery + szQuery.Substring(nOrderPos);
-                    } else if (nGroupPos != -1) {
-                        szAddQuery = string.Format(" WHERE {0} < {1} AND {2} > {3}", szBusList, szDateEnd, szBusList, szDateBegin);
-                        szQuery = szQuery.Substring(0, nGroupPos) + szAddQuery + szQuery.Substring(nGroupPos);
                     } else {
                         // With no clause to anchor on, the range is appended at the end.
                         szAddQuery = string.Format(" WHERE {0} < {1} AND {2} > {3} ", szBusList, szDateEnd, szBusList, szDateBegin);

@@ -1,6 +1,7 @@
 // Stand-in for the report designer window: shows the report's bands and saves the layout to FileName or, through Save As, to another name.
 using System;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
 
@@ -68,8 +69,9 @@ namespace DevExpress.XtraReports.UserDesigner
             {
                 dialog.Filter = "Report layouts (*.repx)|*.repx";
                 dialog.FileName = FileName;
+                // Choosing the file already open keeps its name as given, so the host sees no other file.
                 if (dialog.ShowDialog(this) == DialogResult.OK)
-                    SaveLayout(dialog.FileName);
+                    SaveLayout(Path.GetFullPath(dialog.FileName) == Path.GetFullPath(FileName) ? FileName : dialog.FileName);
             }
         }
     }

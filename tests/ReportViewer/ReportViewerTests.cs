@@ -35,7 +35,7 @@ namespace Tests.ReportViewer
         public void CsvExportWritesQueryRowsInUnicodeWithListSeparator()
         {
             OdbcTestDb.Execute("CREATE TABLE Rep1 (name TEXT, amount INTEGER)");
-            OdbcTestDb.Execute("INSERT INTO Rep1 VALUES ('pump', 3), ('valve', 5)");
+            OdbcTestDb.Execute("INSERT INTO Rep1 VALUES (?, ?), (?, ?)", "pump", 3, "valve", 5);
 
             Run("-e5", "-c" + OdbcTestDb.Dsn, "-qSELECT name, amount FROM Rep1 ORDER BY name", Report("rep1"));
 
@@ -50,7 +50,7 @@ namespace Tests.ReportViewer
         public void DailyPresetKeepsOnlyTodaysRows()
         {
             OdbcTestDb.Execute("CREATE TABLE Rep2 (name TEXT, stamp TEXT)");
-            OdbcTestDb.Execute("INSERT INTO Rep2 VALUES ('yesterday', '" + Day(-1, 12) + "'), ('today', '" + Day(0, 12) + "'), ('tomorrow', '" + Day(1, 12) + "')");
+            OdbcTestDb.Execute("INSERT INTO Rep2 VALUES (?, ?), (?, ?), (?, ?)", "yesterday", Day(-1, 12), "today", Day(0, 12), "tomorrow", Day(1, 12));
 
             Run("-i1", "-mRep2", "-lstamp", "-e4", "-c" + OdbcTestDb.Dsn, Report("rep2"));
 
@@ -59,10 +59,21 @@ namespace Tests.ReportViewer
         }
 
         [Fact]
+        public void DailyPresetGoesBeforeGroupByAndOrderBy()
+        {
+            OdbcTestDb.Execute("CREATE TABLE Rep7 (name TEXT, stamp TEXT)");
+            OdbcTestDb.Execute("INSERT INTO Rep7 VALUES (?, ?), (?, ?), (?, ?), (?, ?)", "pump", Day(-1, 12), "valve", Day(0, 10), "pump", Day(0, 11), "pump", Day(0, 12));
+
+            Run("-i1", "-mRep7", "-lstamp", "-e4", "-c" + OdbcTestDb.Dsn, "-qSELECT name, count(*) AS n FROM Rep7 GROUP BY name ORDER BY name", Report("rep7"));
+
+            Assert.Equal(new[] { "name\tn", "pump\t2", "valve\t1" }, File.ReadAllLines(Path.Combine(OdbcTestDb.Dir, "rep7.txt")));
+        }
+
+        [Fact]
         public void AskedRangeIsAndedIntoGivenWhereAndCancelOpensNothing()
         {
             OdbcTestDb.Execute("CREATE TABLE Rep3 (name TEXT, stamp TEXT, kind INTEGER)");
-            OdbcTestDb.Execute("INSERT INTO Rep3 VALUES ('old', '" + Day(-10, 1) + "', 1), ('in range', '" + Day(-3, 1) + "', 1), ('other kind', '" + Day(-3, 2) + "', 2)");
+            OdbcTestDb.Execute("INSERT INTO Rep3 VALUES (?, ?, ?), (?, ?, ?), (?, ?, ?)", "old", Day(-10, 1), 1, "in range", Day(-3, 1), 1, "other kind", Day(-3, 2), 2);
             string[] args = { "-h", "-mRep3", "-lstamp", "-e4", "-c" + OdbcTestDb.Dsn, "-qSELECT name FROM Rep3 WHERE kind = 1", Report("rep3") };
 
             WithDialogs(() => Run(args), dialog =>
@@ -82,7 +93,7 @@ namespace Tests.ReportViewer
         public void LayoutWithOverlappingOptionsIsRewrittenAndExported()
         {
             OdbcTestDb.Execute("CREATE TABLE Rep4 (name TEXT)");
-            OdbcTestDb.Execute("INSERT INTO Rep4 VALUES ('a < b')");
+            OdbcTestDb.Execute("INSERT INTO Rep4 VALUES (?)", "a < b");
             File.WriteAllText(Report("rep4"), "<XtraReport>\n  <OverlappingOptions Mode=\"Shift\" />\n  <Bands>\n    <DetailBand Height=\"80\" />\n  </Bands>\n</XtraReport>\n");
 
             Run("-e3", "-c" + OdbcTestDb.Dsn, "-qSELECT name FROM Rep4", Report("rep4"));
@@ -95,7 +106,7 @@ namespace Tests.ReportViewer
         public void PreviewShowsQueryRowsAndPrintWithoutPrinterDoesNotFail()
         {
             OdbcTestDb.Execute("CREATE TABLE Rep5 (name TEXT)");
-            OdbcTestDb.Execute("INSERT INTO Rep5 VALUES ('first'), ('second')");
+            OdbcTestDb.Execute("INSERT INTO Rep5 VALUES (?), (?)", "first", "second");
             int shownRows = -1;
 
             WithDialogs(() => Run("-c" + OdbcTestDb.Dsn, "-qSELECT name FROM Rep5", Report("rep5")), preview =>
@@ -112,7 +123,7 @@ namespace Tests.ReportViewer
         public void OtherExportModesWriteBesideTheLayout()
         {
             OdbcTestDb.Execute("CREATE TABLE Rep6 (name TEXT)");
-            OdbcTestDb.Execute("INSERT INTO Rep6 VALUES ('row')");
+            OdbcTestDb.Execute("INSERT INTO Rep6 VALUES (?)", "row");
             string[] extensions = { "pdf", "xls", "mht", "rtf", "jpg" };
             int[] modes = { 2, 6, 7, 8, 9 };
 
