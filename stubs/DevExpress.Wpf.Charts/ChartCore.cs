@@ -75,15 +75,26 @@ namespace DevExpress.Wpf.Charts {
 	public enum HorizontalPosition { LeftOutside, Left, Center, Right, RightOutside }
 	public enum VerticalPosition { TopOutside, Top, Center, Bottom, BottomOutside }
 	public class Legend : Control { }
+	// A diagram takes the space it is measured with; its content size follows the last measure or arrange.
 	public abstract class Diagram : Control {
-		public double ContentWidth { get { return Math.Max(ActualWidth - Padding.Left - Padding.Right - BorderThickness.Left - BorderThickness.Right, 0d); } }
-		public double ContentHeight { get { return Math.Max(ActualHeight - Padding.Top - Padding.Bottom - BorderThickness.Top - BorderThickness.Bottom, 0d); } }
+		Size size;
+		public double ContentWidth { get { return Math.Max(size.Width - Padding.Left - Padding.Right - BorderThickness.Left - BorderThickness.Right, 0d); } }
+		public double ContentHeight { get { return Math.Max(size.Height - Padding.Top - Padding.Bottom - BorderThickness.Top - BorderThickness.Bottom, 0d); } }
+		protected override Size MeasureOverride(Size constraint) {
+			base.MeasureOverride(constraint);
+			size = new Size(double.IsInfinity(constraint.Width) ? 0d : constraint.Width, double.IsInfinity(constraint.Height) ? 0d : constraint.Height);
+			return size;
+		}
+		protected override Size ArrangeOverride(Size arrangeBounds) {
+			return size = base.ArrangeOverride(arrangeBounds);
+		}
 	}
 	public class XYDiagram2D : Diagram {
 		public object DiagramData { get; private set; }
 		public void EnsureDiagramData() {
-			if(DiagramData == null)
-				DiagramData = new XYDiagram2DData(new Rect(0d, 0d, ContentWidth, ContentHeight));
+			Rect viewport = new Rect(0d, 0d, ContentWidth, ContentHeight);
+			if(DiagramData == null || ((XYDiagram2DData)DiagramData).Viewport != viewport)
+				DiagramData = new XYDiagram2DData(viewport);
 		}
 	}
 	public class ChartControl : Control {

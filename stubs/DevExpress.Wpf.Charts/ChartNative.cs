@@ -127,7 +127,7 @@ namespace DevExpress.Wpf.Charts.Native {
 		public XYDiagram2DData(Rect viewport) { Viewport = viewport; }
 		public Rect Viewport { get; private set; }
 	}
-	// Maps arguments and values onto the diagram's viewport.
+	// Maps arguments and values onto the diagram's viewport; y grows with the value, as the bar geometry takes it.
 	public class XYDiagram2DDomain {
 		readonly Rect viewport;
 		readonly double minArgument, maxArgument, minValue, maxValue;
@@ -141,27 +141,34 @@ namespace DevExpress.Wpf.Charts.Native {
 		public Point GetDiagramPoint(double argument, double value, bool rotated) {
 			double x = (argument - minArgument) / (maxArgument - minArgument);
 			double y = (value - minValue) / (maxValue - minValue);
-			return rotated ? new Point(viewport.Left + y * viewport.Width, viewport.Bottom - x * viewport.Height)
-				: new Point(viewport.Left + x * viewport.Width, viewport.Bottom - y * viewport.Height);
+			return rotated ? new Point(viewport.Left + y * viewport.Width, viewport.Top + x * viewport.Height)
+				: new Point(viewport.Left + x * viewport.Width, viewport.Top + y * viewport.Height);
 		}
 		public Point GetRoundedDiagramPoint(double argument, double value, bool rotated) {
 			Point point = GetDiagramPoint(argument, value, rotated);
 			return new Point(MathUtils.StrongRound(point.X), MathUtils.StrongRound(point.Y));
 		}
 	}
-	// A rectangle given by two corners, moved and scaled by the transforms added to it.
+	// A rectangle given by two corners. Its bounds are centred on the origin before the transforms added to it, so a
+	// scale keeps it centred and a translation places it; Transform first takes the rectangle there from its own place.
 	public class Bounds2DData {
 		readonly Rect initialBounds;
+		readonly TranslateTransform centring;
 		readonly TransformGroup transform = new TransformGroup();
 		public Bounds2DData(Point point1, Point point2) {
 			initialBounds = new Rect(point1, point2);
+			centring = new TranslateTransform(-(initialBounds.Left + initialBounds.Right) / 2d, -(initialBounds.Top + initialBounds.Bottom) / 2d);
+			ClearTransform();
 		}
 		public Transform Transform { get { return transform; } }
 		public Rect Bounds { get { return transform.TransformBounds(initialBounds); } }
-		public void ClearTransform() { transform.Children.Clear(); }
+		public void ClearTransform() {
+			transform.Children.Clear();
+			transform.Children.Add(centring);
+		}
 		public void AddTransform(Transform value) { transform.Children.Add(value); }
 	}
-	// One shape of a bar model's template, drawn with the bar's brush.
+	// One shape of a bar model's template, cut into its parts in the nine cells and drawn with the bar's brush.
 	public class Rectangle2DElementGeometry {
 		public static Rectangle2DElementGeometry CreateInstance(Shape shape, SolidColorBrush targetBrush) {
 			Geometry geometry = shape.RenderedGeometry;
@@ -171,24 +178,49 @@ namespace DevExpress.Wpf.Charts.Native {
 		}
 		readonly Geometry geometry;
 		readonly Brush brush;
+		readonly List<Geometry> parts = new List<Geometry>();
 		Rectangle2DElementGeometry(Geometry geometry, Brush brush) {
 			this.geometry = geometry;
 			this.brush = brush;
-			Initial = new Bounds2DData(geometry.Bounds.TopLeft, geometry.Bounds.BottomRight);
+			Rect bounds = geometry.Bounds;
+			Initial = new Bounds2DData(bounds.TopLeft, bounds.BottomRight);
+			// The shape keeps its place in the template.
+			Initial.AddTransform(new TranslateTransform((bounds.Left + bounds.Right) / 2d, (bounds.Top + bounds.Bottom) / 2d));
 		}
 		public Bounds2DData Initial { get; private set; }
-		// The stand-in draws each shape whole; cutting it into the nine regions is the chart renderer's work.
+		// Cuts the shape along the edges of the middle cell: its parts in the nine cells, top left to bottom right.
 		public void Split(Rect middleBounds) {
+			parts.Clear();
+			Rect outer = Rect.Union(geometry.Bounds, middleBounds);
+			double[] xs = { outer.Left, middleBounds.Left, middleBounds.Right, outer.Right };
+			double[] ys = { outer.Top, middleBounds.Top, middleBounds.Bottom, outer.Bottom };
+			for(int row = 0; row < 3; row++)
+				for(int column = 0; column < 3; column++) {
+					Rect cell = new Rect(new Point(xs[column], ys[row]), new Point(xs[column + 1], ys[row + 1]));
+					parts.Add(Geometry.Combine(geometry, new RectangleGeometry(cell), GeometryCombineMode.Intersect, null));
+				}
 		}
+		// Each part is drawn through its own cell's transform; its brush is laid over the whole shape, as before the cut.
 		public Drawing CreateDrawing(Rectangle2DGeometry owner, bool invertBrush) {
-			Geometry placed = geometry.Clone();
-			placed.Transform = owner.Middle.Transform;
-			Brush actualBrush = brush;
-			if(invertBrush) {
-				actualBrush = brush.Clone();
-				actualBrush.RelativeTransform = new ScaleTransform(1d, -1d, 0.5, 0.5);
+			Bounds2DData[] cells = { owner.TopLeft, owner.Top, owner.TopRight, owner.MiddleLeft, owner.Middle, owner.MiddleRight, owner.BottomLeft, owner.Bottom, owner.BottomRight };
+			Rect shapeBounds = geometry.Bounds;
+			DrawingGroup drawing = new DrawingGroup();
+			for(int i = 0; i < parts.Count; i++) {
+				Rect partBounds = parts[i].Bounds;
+				if(parts[i].IsEmpty() || partBounds.Width == 0d || partBounds.Height == 0d)
+					continue;
+				Matrix mapping = brush.RelativeTransform.Value;
+				if(invertBrush)
+					mapping.Append(new ScaleTransform(1d, -1d, 0.5, 0.5).Value);
+				mapping.Append(new Matrix(shapeBounds.Width / partBounds.Width, 0d, 0d, shapeBounds.Height / partBounds.Height,
+					(shapeBounds.Left - partBounds.Left) / partBounds.Width, (shapeBounds.Top - partBounds.Top) / partBounds.Height));
+				Brush partBrush = brush.Clone();
+				partBrush.RelativeTransform = new MatrixTransform(mapping);
+				DrawingGroup part = new DrawingGroup { Transform = new MatrixTransform(cells[i].Transform.Value) };
+				part.Children.Add(new GeometryDrawing(partBrush, null, parts[i]));
+				drawing.Children.Add(part);
 			}
-			return new GeometryDrawing(actualBrush, null, placed);
+			return drawing;
 		}
 	}
 }

@@ -90,7 +90,7 @@ namespace DevExpress.Wpf.Grid {
             get { return (bool)GetValue(IsFooterMenuEnabledProperty); }
             set { SetValue(IsFooterMenuEnabledProperty, value); }
         }
-        public bool IsTotalSummaryMenuEnabled { get; set; }
+        public bool IsTotalSummaryMenuEnabled { get; set; } = true;
 
         protected virtual object CoerceFocusedRowHandle(int value) { return value; }
         protected virtual void OnFocusedRowHandleChanged(int oldRowHandle) {
