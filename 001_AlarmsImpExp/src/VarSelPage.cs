@@ -206,8 +206,6 @@ namespace AlarmsImpExp
 
         private void VarSelPage_SetActive(object sender, CancelEventArgs e)
         {
-            CheckWizardButtons();
-
             AlarmsImpExp.Form1 wiz = Application.OpenForms["Form1"] as AlarmsImpExp.Form1;
 
             // In export mode the file is reloaded only when its path differs from the last one
@@ -240,6 +238,8 @@ namespace AlarmsImpExp
 
                 _m_PrevCSVFile = _m_CSVFile;
             }
+
+            CheckWizardButtons();
         }
 
         /// <summary>

@@ -43,6 +43,9 @@ namespace DevExpress.Xpo {
             ObjectSet objectsToReload = new ObjectSet();
             foreach (object objectToDelete in GetObjectsToDelete()) objectsToReload.Add(objectToDelete);
             foreach (object objectToSave in GetObjectsToSave()) objectsToReload.Add(objectToSave);
+            // Rolls back before the reloads, ending the transaction and dropping the pending
+            // change lists, so the objects are read back with no transaction open.
+            RollbackTransaction();
             foreach (object theObject in objectsToReload) {
                 try {
                     Reload(theObject);
@@ -52,9 +55,6 @@ namespace DevExpress.Xpo {
                     continue;
                 }
             }
-            // Rolls back only after the reloads, ending the transaction and dropping the pending
-            // change lists.
-            RollbackTransaction();
         }
     }
 }

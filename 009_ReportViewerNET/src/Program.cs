@@ -122,7 +122,7 @@ namespace ReportViewerNET {
                         case 2:
                             //-i2 Yesterday
                             dtDateBegin = new DateTime(DateTime.Now.AddDays(-1).Year, DateTime.Now.AddDays(-1).Month, DateTime.Now.AddDays(-1).Day, 0, 0, 0);
-                            dtDateEnd = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 23, 59, 59);
+                            dtDateEnd = new DateTime(DateTime.Now.AddDays(-1).Year, DateTime.Now.AddDays(-1).Month, DateTime.Now.AddDays(-1).Day, 23, 59, 59);
                             break;
                         case 3:
                             //-r3 Current Week

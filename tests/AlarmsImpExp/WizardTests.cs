@@ -114,6 +114,30 @@ namespace Tests.AlarmsImpExp
         }
 
         [Fact]
+        public void ReturningToTheImportAlarmsOffersFinishOnlyAfterANewSelection()
+        {
+            string csvFile = Export("return");
+            using (Form1 wizard = new Form1())
+            {
+                wizard.Show();
+                Application.DoEvents();
+                Find<RadioButton>(wizard, "rbImport").Checked = true;
+                Click(wizard, "nextButton");
+                Find<TextBox>(wizard, "txtAlarmFile").Text = Path.Combine(Dir, "return_target.xml");
+                Find<TextBox>(wizard, "txtCSVFile").Text = csvFile;
+                Find<TextBox>(wizard, "txtCSVFile2").Text = Path.Combine(Dir, "return_Thresholds.csv");
+                Click(wizard, "nextButton");
+                Find<ListBox>(wizard, "lstBoxAlarms").Focus();
+                Click(wizard, "btnSelectAll");
+                Click(wizard, "backButton");
+                Click(wizard, "nextButton");
+
+                Assert.Empty(Find<ListBox>(wizard, "lstBoxAlarms").SelectedItems);
+                Assert.False(Find<Button>(wizard, "finishButton").Enabled);
+            }
+        }
+
+        [Fact]
         public void ImportAsksBeforeOverwritingAnExistingAlarm()
         {
             string csvFile = Export("existing");

@@ -47,15 +47,17 @@ namespace Tests.ReportViewer
         }
 
         [Fact]
-        public void DailyPresetKeepsOnlyTodaysRows()
+        public void DailyAndYesterdayPresetsKeepOnlyTheirDaysRows()
         {
             OdbcTestDb.Execute("CREATE TABLE Rep2 (name TEXT, stamp TEXT)");
             OdbcTestDb.Execute("INSERT INTO Rep2 VALUES (?, ?), (?, ?), (?, ?)", "yesterday", Day(-1, 12), "today", Day(0, 12), "tomorrow", Day(1, 12));
 
             Run("-i1", "-mRep2", "-lstamp", "-e4", "-c" + OdbcTestDb.Dsn, Report("rep2"));
+            Run("-i2", "-mRep2", "-lstamp", "-e4", "-c" + OdbcTestDb.Dsn, Report("rep2y"));
 
             string[] lines = File.ReadAllLines(Path.Combine(OdbcTestDb.Dir, "rep2.txt"));
             Assert.Equal(new[] { "name\tstamp", "today\t" + Day(0, 12) }, lines);
+            Assert.Equal(new[] { "name\tstamp", "yesterday\t" + Day(-1, 12) }, File.ReadAllLines(Path.Combine(OdbcTestDb.Dir, "rep2y.txt")));
         }
 
         [Fact]

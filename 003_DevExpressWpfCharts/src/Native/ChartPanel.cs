@@ -274,7 +274,7 @@ namespace DevExpress.Wpf.Charts.Native {
 		}
 		protected override Size ArrangeOverride(Size finalSize) {
 			EnsureChildrenControls();
-			if (diagram == null) {
+			if (diagram == null && legend != null) {
 				ArrangeLegendWithoutDiagram(finalSize);
 				return finalSize;
 			}
