@@ -5,7 +5,8 @@ namespace AlarmsImpExp
 {
     /// <summary>
     /// Holds one shared section; GetRoamingConfiguration must run before SaveRoamingConfiguration,
-    /// which reads cSection and throws NullReferenceException if it is still null.
+    /// which reads cSection and throws NullReferenceException if it is still null. A section that
+    /// can't be read leaves the defaults in cSection.
     /// </summary>
     static public class AppConfigurationManager
     {
@@ -31,8 +32,8 @@ namespace AlarmsImpExp
             // get local mapped application configuration
             Configuration config = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
 
-            // Only ConfigurationErrorsException is caught; on it cSection may be left null or
-            // holding a section that was never saved.
+            // Only ConfigurationErrorsException is caught; on it cSection holds the defaults, or
+            // a section that was never saved.
             try
             {
                 // get section
@@ -65,6 +66,8 @@ namespace AlarmsImpExp
             {
                 // Errors are only written to the console; the caller gets no signal of failure.
                 Console.WriteLine("[Exception error: {0}]", ex.ToString());
+                if (cSection is null)
+                    cSection = new AppSection();
             }
         }
         // Save section for user settings

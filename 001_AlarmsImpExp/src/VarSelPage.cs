@@ -208,9 +208,10 @@ namespace AlarmsImpExp
         {
             AlarmsImpExp.Form1 wiz = Application.OpenForms["Form1"] as AlarmsImpExp.Form1;
 
-            // In export mode the file is reloaded only when its path differs from the last one
-            // loaded. Load stores that path first, so the first activation does not read the same
-            // file twice.
+            // In export mode the list control is rebuilt only when the file's path differs from
+            // the last one loaded, so the earlier selection stays. With the same path, only the
+            // collection is read again, since Leave kept just the selection in it and the filter
+            // works on the file's whole list.
             if (m_bExport)
             {
                 _m_AlarmFile = wiz.m_strExpAlarmFile;
@@ -223,6 +224,10 @@ namespace AlarmsImpExp
                     FillListCtrl(m_ExpAlarmList, false);
 
                     _m_PrevAlarmFile = _m_AlarmFile;
+                }
+                else
+                {
+                    wiz.GetAlarmListFromFile(m_ExpAlarmList, _m_AlarmFile, true);
                 }
             }
             else

@@ -84,6 +84,7 @@ namespace DevExpress.Web.ASPxTreeList {
 			this.DeleteButton.Assign(column.DeleteButton);
 			this.UpdateButton.Assign(column.UpdateButton);
 			this.CancelButton.Assign(column.CancelButton);
+			this.CustomButtons.Assign(column.CustomButtons);
 			this.ShowNewButtonInHeader = column.ShowNewButtonInHeader;
 			this.ButtonType = column.ButtonType;
 		}

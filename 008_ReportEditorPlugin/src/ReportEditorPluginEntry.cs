@@ -133,7 +133,10 @@ namespace ReportEditorPlugin
 				reportTemp.DataSource = dataSet;
 				reportTemp.DataMember = Table;
 			}
-			catch {}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message);
+			}
 
 			switch (nMode)
 			{

@@ -11,7 +11,7 @@ namespace ReportViewerNET {
         private static string szPwd = "";
         /// <summary>
         /// These defaults are UTC midnight today. They remain in effect when nDate falls outside 1
-        /// to 13, which makes the range empty.
+        /// to 13, or -i/-r is not followed by a number (0), which makes the range empty.
         /// </summary>
         private static DateTime dtDateBegin = DateTime.UtcNow.Date;
         private static DateTime dtDateEnd = DateTime.UtcNow.Date;
@@ -38,7 +38,7 @@ namespace ReportViewerNET {
                 // The first two characters pick the option, without regard to case. Any argument
                 // that matches no option is taken as the report path, and if there are several,
                 // the last one wins.
-                switch (str.Substring(0, 2).ToLower()) {
+                switch (str.PadRight(2).Substring(0, 2).ToLower()) {
                     case "-x":
                         break;
                     case "-a":
@@ -61,7 +61,7 @@ namespace ReportViewerNET {
                         szPwd = str.Substring(2);
                         break;
                     case "-i":
-                        nDate = Convert.ToInt32(str.Substring(2));
+                        int.TryParse(str.Substring(2), out nDate);
                         break;
                     case "-l":
                         szBusList = str.Substring(2);
@@ -73,7 +73,7 @@ namespace ReportViewerNET {
                         bDate = true;
                         break;
                     case "-r":
-                        nDate = Convert.ToInt32(str.Substring(2));
+                        int.TryParse(str.Substring(2), out nDate);
                         break;
                     case "-e":
                         try {
@@ -218,16 +218,23 @@ namespace ReportViewerNET {
                     int nGroupPos = szQuery.ToLower().IndexOf(" group by ");
                     int nHavePos = szQuery.ToLower().IndexOf(" having ");
                     if (nWherePos != -1) {
-                        szAddQuery = string.Format(" {0} < {1} AND {2} > {3} AND ", szBusList, szDateEnd, szBusList, szDateBegin);
+                        szAddQuery = string.Format(" {0} < {1} AND {2} > {3} AND (", szBusList, szDateEnd, szBusList, szDateBegin);
+                        // The existing condition runs up to the first GROUP BY, HAVING or ORDER BY
+                        // after it, or to the end.
+                        int nCondEnd = szQuery.Length;
+                        foreach (int nPos in new int[] { nGroupPos, nHavePos, nOrderPos })
+                            if (nPos > nWherePos && nPos < nCondEnd) nCondEnd = nPos;
                         // The cut keeps " where " and then resumes at its trailing space, so the
-                        // range is ANDed in front of the existing condition. For example, "...
-                        // WHERE b=1" becomes "... WHERE  col < end AND col > begin AND  b=1".
-                        szQuery = szQuery.Substring(0, nWherePos + 7) + szAddQuery + szQuery.Substring(nWherePos + 6);
+                        // range is ANDed in front of the existing condition, which is put in
+                        // parentheses so that an OR in it cannot get around the range. For example,
+                        // "... WHERE b=1 OR c=2" becomes "... WHERE  col < end AND col > begin AND ( b=1 OR c=2)".
+                        szQuery = szQuery.Substring(0, nWherePos + 7) + szAddQuery + szQuery.Substring(nWherePos + 6, nCondEnd - nWherePos - 6) + ")" + szQuery.Substring(nCondEnd);
                     } else if (nHavePos != -1) {
-                        szAddQuery = string.Format(" {0} < {1} AND {2} > {3} AND ", szBusList, szDateEnd, szBusList, szDateBegin);
-                        // This uses the same splice as the WHERE case, but with an offset of 8/7
-                        // for " having ".
-                        szQuery = szQuery.Substring(0, nHavePos + 8) + szAddQuery + szQuery.Substring(nHavePos + 7);
+                        szAddQuery = string.Format(" WHERE {0} < {1} AND {2} > {3}", szBusList, szDateEnd, szBusList, szDateBegin);
+                        // The range filters rows, not groups, so a new WHERE goes before GROUP BY,
+                        // or before HAVING when there is no GROUP BY.
+                        int nClausePos = nGroupPos != -1 ? nGroupPos : nHavePos;
+                        szQuery = szQuery.Substring(0, nClausePos) + szAddQuery + szQuery.Substring(nClausePos);
                     } else if (nGroupPos != -1) {
                         szAddQuery = string.Format(" WHERE {0} < {1} AND {2} > {3}", szBusList, szDateEnd, szBusList, szDateBegin);
                         szQuery = szQuery.Substring(0, nGroupPos) + szAddQuery + szQuery.Substring(nGroupPos);

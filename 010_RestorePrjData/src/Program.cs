@@ -51,10 +51,14 @@ namespace RestorePrjData
                 {
                     if (sSwitch == sFilePref)
                     {
-                        // Drops the first two characters and the last one; this assumes the switch
-                        // sits at the very start and the value is wrapped in one closing
-                        // character, e.g. -r"a|b|c|d|e" gives a|b|c|d|e".
-                        string sParamValue = sParam.Substring(0, sParam.Length - 1).Substring(2);
+                        // Drops the first two characters, and a closing quote that the shell left
+                        // at the end; this assumes the switch sits at the very start, e.g.
+                        // -ra|b|c|d|e" and -ra|b|c|d|e both give a|b|c|d|e.
+                        string sParamValue = sParam.Substring(2);
+                        if (sParamValue.EndsWith("\""))
+                        {
+                            sParamValue = sParamValue.Substring(0, sParamValue.Length - 1);
+                        }
                         string[] arrSplittedVal = sParamValue.Split(new char[] { '|' });
                         // Fields in order: file, table, DSN, user, password, then optional quote
                         // prefix and suffix. With fewer than five fields the switch is ignored; a
@@ -131,6 +135,7 @@ namespace RestorePrjData
 
         public bool RestoreFiles()
         {
+            bool bResult = true;
             string sTempFile = "";
             OdbcConnection oc;
             string sConnString;
@@ -238,9 +243,10 @@ namespace RestorePrjData
                             {
                                 string sMessage = aE.Message;
                                 // A row that does not fit the schema keeps a copy of the data as
-                                // "_oldformat" and stops parsing; the original file stays because
-                                // the count check below fails.
+                                // "_oldformat" and stops parsing; no row of the file is written,
+                                // and the original file stays because the count check below fails.
                                 File.Move(sTempFile, sFileName + "_oldformat");
+                                ds.Tables[sTableName].Clear();
                                 break;
                             }
                         }
@@ -254,6 +260,7 @@ namespace RestorePrjData
                     catch (Exception xE)
                     {
                         string sMessage = xE.Message;
+                        bResult = false;
                     }
                     finally
                     {
@@ -272,7 +279,7 @@ namespace RestorePrjData
                     }
                 }
             }
-            return true;
+            return bResult;
         }
 
         public string SimpleDecrypt(string sData)

@@ -62,6 +62,11 @@ namespace DevExpress.Web.ASPxTreeList {
 			button.Text = text;
 			return button;
 		}
+		public void Assign(TreeListCommandColumnCustomButtonCollection source) {
+			Clear();
+			foreach(TreeListCommandColumnCustomButton button in source)
+				Add(button.ID, button.Text).Assign(button);
+		}
 		bool IStateManager.IsTrackingViewState { get { return isTrackingViewState; } }
 		void IStateManager.TrackViewState() {
 			isTrackingViewState = true;

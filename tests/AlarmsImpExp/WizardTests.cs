@@ -78,18 +78,25 @@ namespace Tests.AlarmsImpExp
             Assert.StartsWith("Al2;", thresholds[3]);
         }
 
+        // Opens the wizard at the export file page, with an alarm file and a CSV file of the given name.
+        static Form1 ExportFilePage(string name)
+        {
+            string alarmFile = Path.Combine(Dir, name + ".xml");
+            File.WriteAllText(alarmFile, AlarmXml);
+            Form1 wizard = new Form1();
+            wizard.Show();
+            Application.DoEvents();
+            Click(wizard, "nextButton");
+            Find<TextBox>(wizard, "txtAlarmFile").Text = alarmFile;
+            Find<TextBox>(wizard, "txtCSVFile").Text = Path.Combine(Dir, name + ".csv");
+            return wizard;
+        }
+
         [Fact]
         public void ChangingTheModeShowsTheFilePageOfTheNewMode()
         {
-            string alarmFile = Path.Combine(Dir, "mode.xml");
-            File.WriteAllText(alarmFile, AlarmXml);
-            using (Form1 wizard = new Form1())
+            using (Form1 wizard = ExportFilePage("mode"))
             {
-                wizard.Show();
-                Application.DoEvents();
-                Click(wizard, "nextButton");
-                Find<TextBox>(wizard, "txtAlarmFile").Text = alarmFile;
-                Find<TextBox>(wizard, "txtCSVFile").Text = Path.Combine(Dir, "mode.csv");
                 Click(wizard, "backButton");
                 Find<RadioButton>(wizard, "rbImport").Checked = true;
                 Click(wizard, "nextButton");
@@ -134,6 +141,25 @@ namespace Tests.AlarmsImpExp
 
                 Assert.Empty(Find<ListBox>(wizard, "lstBoxAlarms").SelectedItems);
                 Assert.False(Find<Button>(wizard, "finishButton").Enabled);
+            }
+        }
+
+        [Fact]
+        public void ReturningToTheExportAlarmsFiltersTheWholeFileAgain()
+        {
+            using (Form1 wizard = ExportFilePage("again"))
+            {
+                Click(wizard, "nextButton");
+                Find<ListBox>(wizard, "lstBoxAlarms").Focus();
+                Find<TextBox>(wizard, "txtFilter").Text = "al*";
+                Click(wizard, "btnFilter");
+                Click(wizard, "btnSelectAll");
+                Click(wizard, "backButton");
+                Click(wizard, "nextButton");
+                Find<TextBox>(wizard, "txtFilter").Text = "";
+                Click(wizard, "btnFilter");
+
+                Assert.Equal(new[] { "Al1", "Al2", "Bl3" }, Find<ListBox>(wizard, "lstBoxAlarms").Items.Cast<string>());
             }
         }
 

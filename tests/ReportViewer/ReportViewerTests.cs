@@ -61,14 +61,18 @@ namespace Tests.ReportViewer
         }
 
         [Fact]
-        public void DailyPresetGoesBeforeGroupByAndOrderBy()
+        public void DailyPresetKeepsTodaysRowsOfQueriesWithOrGroupByHavingAndOrderBy()
         {
             OdbcTestDb.Execute("CREATE TABLE Rep7 (name TEXT, stamp TEXT)");
-            OdbcTestDb.Execute("INSERT INTO Rep7 VALUES (?, ?), (?, ?), (?, ?), (?, ?)", "pump", Day(-1, 12), "valve", Day(0, 10), "pump", Day(0, 11), "pump", Day(0, 12));
+            OdbcTestDb.Execute("INSERT INTO Rep7 VALUES (?, ?), (?, ?), (?, ?), (?, ?), (?, ?)", "pump", Day(-1, 12), "valve", Day(-1, 9), "valve", Day(0, 10), "pump", Day(0, 11), "pump", Day(0, 12));
+            string[] groups = { "name\tn", "pump\t2", "valve\t1" };
 
             Run("-i1", "-mRep7", "-lstamp", "-e4", "-c" + OdbcTestDb.Dsn, "-qSELECT name, count(*) AS n FROM Rep7 GROUP BY name ORDER BY name", Report("rep7"));
-
-            Assert.Equal(new[] { "name\tn", "pump\t2", "valve\t1" }, File.ReadAllLines(Path.Combine(OdbcTestDb.Dir, "rep7.txt")));
+            Assert.Equal(groups, File.ReadAllLines(Path.Combine(OdbcTestDb.Dir, "rep7.txt")));
+            Run("-i1", "-mRep7", "-lstamp", "-e4", "-c" + OdbcTestDb.Dsn, "-qSELECT name, count(*) AS n FROM Rep7 GROUP BY name HAVING count(*) > 0 ORDER BY name", Report("rep7"));
+            Assert.Equal(groups, File.ReadAllLines(Path.Combine(OdbcTestDb.Dir, "rep7.txt")));
+            Run("-i1", "-mRep7", "-lstamp", "-e4", "-c" + OdbcTestDb.Dsn, "-qSELECT name FROM Rep7 WHERE name = 'pump' OR name = 'valve' ORDER BY stamp", Report("rep7"));
+            Assert.Equal(new[] { "name", "valve", "pump", "pump" }, File.ReadAllLines(Path.Combine(OdbcTestDb.Dir, "rep7.txt")));
         }
 
         [Fact]
@@ -89,6 +93,20 @@ namespace Tests.ReportViewer
             File.Delete(Path.Combine(OdbcTestDb.Dir, "rep3.txt"));
             WithDialogs(() => Run(args), dialog => Click(dialog, "btnCancel"));
             Assert.False(File.Exists(Path.Combine(OdbcTestDb.Dir, "rep3.txt")));
+        }
+
+        [Fact]
+        public void FailingQueryIsShownToTheUser()
+        {
+            int shown = 0;
+
+            WithDialogs(() => Run("-e4", "-c" + OdbcTestDb.Dsn, "-qSELECT name FROM Missing", Report("rep8")), dialog =>
+            {
+                shown++;
+                dialog.Close();
+            });
+
+            Assert.Equal(1, shown);
         }
 
         [Fact]

@@ -42,10 +42,10 @@ namespace Tests.RestorePrjData
         }
 
         [Fact]
-        public void RowWithTooManyCellsKeepsFileAndLeavesOldFormatCopy()
+        public void RowWithTooManyCellsKeepsFileWritesNoRowAndLeavesOldFormatCopy()
         {
             OdbcTestDb.Execute("CREATE TABLE Restore3 (id INTEGER, name TEXT)");
-            string file = OdbcTestDb.NewFile("r3.txt", "1\tone\textra\r\n");
+            string file = OdbcTestDb.NewFile("r3.txt", "1\tone\r\n2\ttwo\textra\r\n");
 
             Run("-r" + file + "|Restore3|" + OdbcTestDb.Dsn + "|||\"");
 
@@ -55,12 +55,12 @@ namespace Tests.RestorePrjData
         }
 
         [Fact]
-        public void PrefixAndSuffixQuoteEachPartOfTableName()
+        public void PrefixAndSuffixWithoutClosingQuoteQuoteEachPartOfTableName()
         {
             OdbcTestDb.Execute("CREATE TABLE [Restore 4] ([the id] INTEGER, [the name] TEXT)");
             string file = OdbcTestDb.NewFile("r4.txt", "4\tfour\r\n");
 
-            Run("-r" + file + "|[main.Restore 4]|" + OdbcTestDb.Dsn + "|||[|]\"");
+            Run("-r" + file + "|[main.Restore 4]|" + OdbcTestDb.Dsn + "|||[|]");
 
             Assert.Equal(1, OdbcTestDb.Query("SELECT * FROM [Restore 4] WHERE [the name] = 'four'").Rows.Count);
             Assert.False(File.Exists(file));

@@ -12,14 +12,16 @@ namespace Tests.WebTreeList
     public class TreeListTests
     {
         [Fact]
-        public void CommandColumnAssignTakesButtonsButtonTypeAndNewInHeader()
+        public void CommandColumnAssignTakesButtonsCustomButtonsButtonTypeAndNewInHeader()
         {
             TreeListCommandColumn source = new TreeListCommandColumn();
             source.ButtonType = ButtonType.Image;
             source.ShowNewButtonInHeader = true;
             source.DeleteButton.Visible = false;
             source.CancelButton.Text = "Back";
+            source.CustomButtons.Add("copy", "Copy");
             TreeListCommandColumn column = new TreeListCommandColumn("Old");
+            column.CustomButtons.Add("old", "Old");
 
             column.Assign(source);
 
@@ -27,6 +29,7 @@ namespace Tests.WebTreeList
             Assert.True(column.ShowNewButtonInHeader);
             Assert.False(column.DeleteButton.Visible);
             Assert.Equal("Back", column.CancelButton.Text);
+            Assert.Equal("copy", Assert.Single(column.CustomButtons).ID);
             Assert.Equal("#", column.GetCaption());
         }
 

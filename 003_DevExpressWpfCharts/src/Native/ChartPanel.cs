@@ -258,9 +258,10 @@ namespace DevExpress.Wpf.Charts.Native {
 		protected override Size MeasureOverride(Size availableSize) {
 			EnsureChildrenControls();
 			// Also true when the legend control's content is not a Legend. In that case the
-			// diagram gets the whole space.
+			// diagram, if there is one, gets the whole space.
 			if (legend == null) {
-				diagramControl.Measure(availableSize);
+				if (diagramControl != null)
+					diagramControl.Measure(availableSize);
 				return availableSize;
 			}
 			if (diagram == null) {
@@ -279,7 +280,8 @@ namespace DevExpress.Wpf.Charts.Native {
 				return finalSize;
 			}
 			if (legend == null) {
-				diagramControl.Arrange(new Rect(new Point(0, 0), diagramControl.DesiredSize));
+				if (diagramControl != null)
+					diagramControl.Arrange(new Rect(new Point(0, 0), diagramControl.DesiredSize));
 				return finalSize;
 			}
 			if (IsLegendInsideDiagram)
