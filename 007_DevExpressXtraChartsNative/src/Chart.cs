@@ -11,7 +11,7 @@ namespace DevExpress.XtraCharts.Native {
 		/// Type code written into each entry so the page script can tell diagram kinds apart; keep
 		/// it distinct from "RD" and the other diagram codes.
 		/// </summary>
-		protected override string TypeName { get { return "XYD3"; ; } }
+		protected override string TypeName { get { return "XYD3"; } }
 		public ClientXYDiagram3D(XYDiagram3D diagram, Chart chart) : base(diagram, chart) {}
 		protected override ClientAxisBase CreateClientAxisX() {
 			return new ClientAxis3D(Diagram.AxisX, Chart);
@@ -22,7 +22,7 @@ namespace DevExpress.XtraCharts.Native {
 	}
 	public class ClientRadarDiagram : ClientXYDiagramBase {
 		protected new RadarDiagram Diagram { get { return ((RadarDiagram)base.Diagram); } }
-		protected override string TypeName { get { return "RD"; ; } }
+		protected override string TypeName { get { return "RD"; } }
 		public ClientRadarDiagram(RadarDiagram diagram, Chart chart) : base(diagram, chart) {
 		}
 		protected override ClientAxisBase CreateClientAxisX() {
