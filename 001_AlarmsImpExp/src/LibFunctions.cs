@@ -26,18 +26,18 @@ namespace AlarmsImpExp
         {
             FileInfo info = new FileInfo(sFileName);
             FileStream stream = null;
-            bool flag = false;
+            bool bUnicode = false;
             try
             {
                 byte[] preamble;
                 stream = info.OpenRead();
                 preamble = Encoding.Unicode.GetPreamble();
-                foreach (byte num2 in preamble)
+                foreach (byte preambleByte in preamble)
                 {
                     // Compares each preamble byte in order; ReadByte returns -1 past the end, so a
                     // file shorter than the mark gives false.
-                    flag = num2 == stream.ReadByte();
-                    if (!flag)
+                    bUnicode = preambleByte == stream.ReadByte();
+                    if (!bUnicode)
                     {
                         break;
                     }
@@ -53,7 +53,7 @@ namespace AlarmsImpExp
                     stream.Close();
                 }
             }
-            return flag;
+            return bUnicode;
         }
     }
 }
