@@ -207,17 +207,17 @@ namespace AlarmsImpExp
             {
                 // This looks up the main window by form name, so a form named "Form1" must be open
                 // here or the cast and writes fail.
-                Form1 UPage = (Form1)(Application.OpenForms["Form1"]);
+                Form1 wiz = (Form1)(Application.OpenForms["Form1"]);
                 if (m_bExport)
                 {
-                    UPage.m_strExpAlarmFile = m_strExpAlarmFile = txtAlarmFile.Text;
-                    UPage.m_strExpCSVFile = m_strExpCSVFile = txtCSVFile.Text;
+                    wiz.m_strExpAlarmFile = m_strExpAlarmFile = txtAlarmFile.Text;
+                    wiz.m_strExpCSVFile = m_strExpCSVFile = txtCSVFile.Text;
                 }
                 else
                 {
-                    UPage.m_strImpAlarmFile = m_strImpAlarmFile = txtAlarmFile.Text;
-                    UPage.m_strImpCSVFile = m_strImpCSVFile = txtCSVFile.Text;
-                    UPage.m_strImpCSVFile2 = m_strImpCSVFile2 = txtCSVFile2.Text;
+                    wiz.m_strImpAlarmFile = m_strImpAlarmFile = txtAlarmFile.Text;
+                    wiz.m_strImpCSVFile = m_strImpCSVFile = txtCSVFile.Text;
+                    wiz.m_strImpCSVFile2 = m_strImpCSVFile2 = txtCSVFile2.Text;
                 }
             }
         }
@@ -228,17 +228,17 @@ namespace AlarmsImpExp
         /// </summary>
         public override void OnWizardFinish(System.ComponentModel.CancelEventArgs e)
         {
-            Form1 UPage = (Form1)(Application.OpenForms["Form1"]);
+            Form1 wiz = (Form1)(Application.OpenForms["Form1"]);
             if (m_bExport)
             {
-                UPage.m_strExpAlarmFile = m_strExpAlarmFile = txtAlarmFile.Text;
-                UPage.m_strExpCSVFile = m_strExpCSVFile = txtCSVFile.Text;
+                wiz.m_strExpAlarmFile = m_strExpAlarmFile = txtAlarmFile.Text;
+                wiz.m_strExpCSVFile = m_strExpCSVFile = txtCSVFile.Text;
             }
             else
             {
-                UPage.m_strImpAlarmFile = m_strImpAlarmFile = txtAlarmFile.Text;
-                UPage.m_strImpCSVFile = m_strImpCSVFile = txtCSVFile.Text;
-                UPage.m_strImpCSVFile2 = m_strImpCSVFile2 = txtCSVFile2.Text;
+                wiz.m_strImpAlarmFile = m_strImpAlarmFile = txtAlarmFile.Text;
+                wiz.m_strImpCSVFile = m_strImpCSVFile = txtCSVFile.Text;
+                wiz.m_strImpCSVFile2 = m_strImpCSVFile2 = txtCSVFile2.Text;
             }
             base.OnWizardFinish(e);
         }
