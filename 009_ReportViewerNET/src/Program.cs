@@ -21,9 +21,9 @@ namespace ReportViewerNET {
         static void Main(string[] args) {
             int nDate = -1;
             Boolean bDate = false;
-            string szBusList = "";
-            string szDB = "";
-            string szFolder = "";
+            string szDateColumn = "";
+            string szTable = "";
+            string szDSN = "";
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
@@ -52,7 +52,7 @@ namespace ReportViewerNET {
                         szQuery = str.Substring(2);
                         break;
                     case "-c":
-                        szFolder = str.Substring(2);
+                        szDSN = str.Substring(2);
                         break;
                     case "-u":
                         szUser = str.Substring(2);
@@ -64,10 +64,10 @@ namespace ReportViewerNET {
                         int.TryParse(str.Substring(2), out nDate);
                         break;
                     case "-l":
-                        szBusList = str.Substring(2);
+                        szDateColumn = str.Substring(2);
                         break;
                     case "-m":
-                        szDB = str.Substring(2);
+                        szTable = str.Substring(2);
                         break;
                     case "-h":
                         bDate = true;
@@ -101,17 +101,17 @@ namespace ReportViewerNET {
             // The date filter is only applied when both -m (the table) and -l (the column compared
             // against the range) are given. Either a preset (-i/-r) or the dialog (-h) must also
             // be present.
-            if ((nDate != -1 || bDate) && szDB.Length > 0 && szBusList.Length > 0) {
+            if ((nDate != -1 || bDate) && szTable.Length > 0 && szDateColumn.Length > 0) {
                 if (bDate) {
                     AskDate melvizoAskDate = new AskDate();
-                    var RT = melvizoAskDate.ShowAskDate();
+                    var dtPair = melvizoAskDate.ShowAskDate();
                     // If the dialog returns an invalid pair, the program exits without opening
                     // anything.
-                    if (!RT.bValid) {
+                    if (!dtPair.bValid) {
                         return;
                     }
-                    dtDateBegin = RT.dtFirst;
-                    dtDateEnd = RT.dtSecond;
+                    dtDateBegin = dtPair.dtFirst;
+                    dtDateEnd = dtPair.dtSecond;
                 } else {
                     switch (nDate) {
                         case 1:
@@ -205,7 +205,7 @@ namespace ReportViewerNET {
                 if (szQuery.Length == 0) {
                     // In the generated query, begin is inclusive (>=) and end is exclusive (<).
                     // The branches below that patch a given query make both bounds exclusive.
-                    szQuery = string.Format("SELECT * FROM {0} WHERE {1} < {2} AND {3} >= {4}", szDB, szBusList, szDateEnd, szBusList, szDateBegin);
+                    szQuery = string.Format("SELECT * FROM {0} WHERE {1} < {2} AND {3} >= {4}", szTable, szDateColumn, szDateEnd, szDateColumn, szDateBegin);
                 } else {
                     //Try find WHERE in Query
                     string szAddQuery;
@@ -218,7 +218,7 @@ namespace ReportViewerNET {
                     int nGroupPos = szQuery.ToLower().IndexOf(" group by ");
                     int nHavePos = szQuery.ToLower().IndexOf(" having ");
                     if (nWherePos != -1) {
-                        szAddQuery = string.Format(" {0} < {1} AND {2} > {3} AND (", szBusList, szDateEnd, szBusList, szDateBegin);
+                        szAddQuery = string.Format(" {0} < {1} AND {2} > {3} AND (", szDateColumn, szDateEnd, szDateColumn, szDateBegin);
                         // The existing condition runs up to the first GROUP BY, HAVING or ORDER BY
                         // after it, or to the end.
                         int nCondEnd = szQuery.Length;
@@ -230,35 +230,35 @@ namespace ReportViewerNET {
                         // "... WHERE b=1 OR c=2" becomes "... WHERE  col < end AND col > begin AND ( b=1 OR c=2)".
                         szQuery = szQuery.Substring(0, nWherePos + 7) + szAddQuery + szQuery.Substring(nWherePos + 6, nCondEnd - nWherePos - 6) + ")" + szQuery.Substring(nCondEnd);
                     } else if (nHavePos != -1) {
-                        szAddQuery = string.Format(" WHERE {0} < {1} AND {2} > {3}", szBusList, szDateEnd, szBusList, szDateBegin);
+                        szAddQuery = string.Format(" WHERE {0} < {1} AND {2} > {3}", szDateColumn, szDateEnd, szDateColumn, szDateBegin);
                         // The range filters rows, not groups, so a new WHERE goes before GROUP BY,
                         // or before HAVING when there is no GROUP BY.
                         int nClausePos = nGroupPos != -1 ? nGroupPos : nHavePos;
                         szQuery = szQuery.Substring(0, nClausePos) + szAddQuery + szQuery.Substring(nClausePos);
                     } else if (nGroupPos != -1) {
-                        szAddQuery = string.Format(" WHERE {0} < {1} AND {2} > {3}", szBusList, szDateEnd, szBusList, szDateBegin);
+                        szAddQuery = string.Format(" WHERE {0} < {1} AND {2} > {3}", szDateColumn, szDateEnd, szDateColumn, szDateBegin);
                         szQuery = szQuery.Substring(0, nGroupPos) + szAddQuery + szQuery.Substring(nGroupPos);
                     } else if (nOrderPos != -1) {
-                        szAddQuery = string.Format(" WHERE {0} < {1} AND {2} > {3}", szBusList, szDateEnd, szBusList, szDateBegin);
+                        szAddQuery = string.Format(" WHERE {0} < {1} AND {2} > {3}", szDateColumn, szDateEnd, szDateColumn, szDateBegin);
                         // A new WHERE is inserted just before " order by", so the filter comes
                         // ahead of the ordering clause.
                         szQuery = szQuery.Substring(0, nOrderPos) + szAddQuery + szQuery.Substring(nOrderPos);
                     } else {
                         // With no clause to anchor on, the range is appended at the end.
-                        szAddQuery = string.Format(" WHERE {0} < {1} AND {2} > {3} ", szBusList, szDateEnd, szBusList, szDateBegin);
+                        szAddQuery = string.Format(" WHERE {0} < {1} AND {2} > {3} ", szDateColumn, szDateEnd, szDateColumn, szDateBegin);
                         szQuery += szAddQuery;
                     }
                 }
             }
 
             // -c supplies the ODBC DSN name. The user and password are inserted as given.
-            szConnection = string.Format("DSN={0};uid={1};pwd={2}", szFolder, szUser, szPwd);
+            szConnection = string.Format("DSN={0};uid={1};pwd={2}", szDSN, szUser, szPwd);
             form1.SetExportFormat(nExportFormat);
             form1.SetReport(szReport);
             form1.SetQuery(szQuery);
             form1.SetConnection(szConnection);
 
-            ReportEditorPlugin.ReportEditorPluginEntry.LaunchEditor(szReport, szConnection, szQuery, szDB, "", 0, 0, 0, 0, nExportFormat);
+            ReportEditorPlugin.ReportEditorPluginEntry.LaunchEditor(szReport, szConnection, szQuery, szTable, "", 0, 0, 0, 0, nExportFormat);
         }
 
         private static void PrintUsage() {
