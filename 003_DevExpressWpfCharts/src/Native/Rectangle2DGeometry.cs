@@ -183,10 +183,10 @@ namespace DevExpress.Wpf.Charts.Native {
 			rightBounds.Union(middleRight.Bounds);
 			rightBounds.Union(bottomRight.Bounds);
 			rightWidth = rightBounds.Width;
-			Rect middleBounds1 = top.Bounds;
-			middleBounds1.Union(middle.Bounds);
-			middleBounds1.Union(bottom.Bounds);
-			middleWidth = middleBounds1.Width;
+			Rect middleVertBounds = top.Bounds;
+			middleVertBounds.Union(middle.Bounds);
+			middleVertBounds.Union(bottom.Bounds);
+			middleWidth = middleVertBounds.Width;
 			fixedHeight = topHeight + bottomHeight;
 			fixedWidth = leftWidth + rightWidth;
 		}
