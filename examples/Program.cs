@@ -8,9 +8,9 @@ namespace Examples
     {
         static readonly Dictionary<string, Action> examples = new Dictionary<string, Action>
         {
-            { "002_DevExpressWebASPxTreeList", WebTreeListExample.Run },
-            { "005_DevExpressXpo", XpoExample.Run },
-            { "007_DevExpressXtraChartsNative", XtraChartsNativeExample.Run },
+            { "DevExpressWebASPxTreeList", WebTreeListExample.Run },
+            { "DevExpressXpo", XpoExample.Run },
+            { "DevExpressXtraChartsNative", XtraChartsNativeExample.Run },
         };
 
         static int Main(string[] args)
